@@ -1,0 +1,126 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Six checkpoint level; the pickup grants 50 seconds.
+/// </summary>
+public class Level8 : MonoBehaviour
+{
+    public GameObject[] checkpoints;
+    public GameObject[] characters;
+    public GameObject[] map;
+    public GameObject gameOverPanel;
+    public GameObject levelComplete;
+    public bool movement;
+    public Text timertext;
+
+    int count;
+    Rigidbody rb;
+    float time=1;
+
+    /// <summary>
+    /// 20 seconds at start plus 50 from the pickup gives 70 in total.
+    /// </summary>
+    float timeleft=20;
+    void Start()
+    {
+        // The first child of this object gives the spawn pose.
+        GameObject.FindGameObjectWithTag("Player").transform.position = gameObject.transform.GetChild(0).transform.position;
+        GameObject.FindGameObjectWithTag("Player").transform.rotation = gameObject.transform.GetChild(0).transform.rotation;
+        checkpoints[0].SetActive(true);
+        count =0;
+        rb = GameObject.FindGameObjectWithTag("Player").GetComponent<Rigidbody>();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+    /// <summary>
+    /// Advances one checkpoint per call; the first starts the pickup, and calls past the sixth
+    /// change nothing.
+    /// </summary>
+    public void OnTriggerObj()
+    {
+        count = count+1;
+        if(count == 1){
+            checkpoints[0].SetActive(false);
+            checkpoints[1].SetActive(true);
+            StartCoroutine(pick());
+        }
+         else if(count == 2){
+            checkpoints[1].SetActive(false);
+            checkpoints[2].SetActive(true);
+        }
+        else if(count == 3 ){
+            checkpoints[2].SetActive(false);
+            checkpoints[3].SetActive(true);
+           
+        }else if(count == 4 ){
+            checkpoints[3].SetActive(false);
+            checkpoints[4].SetActive(true);
+
+        }else if(count == 5 ){
+            checkpoints[4].SetActive(false);
+            checkpoints[5].SetActive(true);
+
+        }else if(count == 6 ){
+            checkpoints[5].SetActive(false);
+            rb.velocity = Vector3.zero;
+            PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money")+120);
+            PlayerPrefs.SetInt("levelclear", 7);
+            levelComplete.SetActive(true);
+            map[0].SetActive(false);
+            map[1].SetActive(false);
+            map[2].SetActive(false);
+        }
+    }
+     /// <summary>
+     /// Adds 50 seconds, makes the player body kinematic and swaps in the moving passenger.
+     /// </summary>
+     IEnumerator pick(){
+
+         timeleft += 50;
+        GameObject.FindGameObjectWithTag("Player").GetComponent<Rigidbody>().isKinematic = true;
+        characters[0].SetActive(false);
+        characters[1].SetActive(true);
+
+        movement=true;
+        yield return new WaitForSeconds(1.5f);
+       
+    }
+
+    void FixedUpdate(){
+        // Counts down per fixed step; below zero the end state is applied again on every step.
+        timeleft -= Time.deltaTime;
+        timertext.text = timeleft.ToString("f0");
+        if(timeleft < 0)
+        {
+            gameOverPanel.SetActive(true);
+            map[0].SetActive(false);
+            map[1].SetActive(false);
+            map[2].SetActive(false);
+            
+        }
+        if(movement)
+        {
+            // Eases the passenger toward the chosen vehicle's first child; unmatched values leave
+            // it in place.
+            if(PlayerPrefs.GetInt("tuktuk")==1){
+                characters[1].transform.position = Vector3.Lerp(characters[1].transform.position, GameObject.Find("TUKTUK").transform.GetChild(0).transform.position, Time.deltaTime*time);
+            }
+            else if(PlayerPrefs.GetInt("tuktuk")==2){
+                characters[1].transform.position = Vector3.Lerp(characters[1].transform.position, GameObject.Find("TUKTUK1").transform.GetChild(0).transform.position, Time.deltaTime*time);
+            }
+            else if(PlayerPrefs.GetInt("tuktuk")==3){
+                characters[1].transform.position = Vector3.Lerp(characters[1].transform.position, GameObject.Find("TUKTUK2").transform.GetChild(0).transform.position, Time.deltaTime*time);
+            }
+            
+
+        }
+        
+    }
+}

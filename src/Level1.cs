@@ -102,9 +102,8 @@ public class Level1 : MonoBehaviour
             rb.velocity = Vector3.zero;
             checkpoints[2].SetActive(false);
             PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money") + 10);
-            // Level 1 stores 0 and level 2 stores 1, so the saved value is the level number minus
-            // one.
-            PlayerPrefs.SetInt("levelclear", 0);
+            // Level 1 stores 1, so level select opens level 2.
+            PlayerPrefs.SetInt("levelclear", 1);
             levelComplete.SetActive(true);
             map[0].SetActive(false);
             map[1].SetActive(false);

@@ -87,7 +87,7 @@ public class Level10 : MonoBehaviour
             checkpoints[6].SetActive(false);
             rb.velocity = Vector3.zero;
             PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money") + 150);
-            // Stores 9 for level 10, the level number minus one, as the other levels do.
+            // Stores 9, the highest value that level select reads, which opens all ten levels.
             PlayerPrefs.SetInt("levelclear", 9);
             levelComplete.SetActive(true);
             map[0].SetActive(false);

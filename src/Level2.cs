@@ -70,8 +70,8 @@ public class Level2 : MonoBehaviour {
             checkpoints[3].SetActive(false);
             rb.velocity = Vector3.zero;
             PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money") + 30);
-            // Level 2 stores 1, the level number minus one.
-            PlayerPrefs.SetInt("levelclear", 1);
+            // Level 2 stores 2, its own number.
+            PlayerPrefs.SetInt("levelclear", 2);
             levelComplete.SetActive(true);
             map[0].SetActive(false);
             map[1].SetActive(false);

@@ -70,7 +70,7 @@ public class Level3 : MonoBehaviour
             checkpoints[4].SetActive(false);
             rb.velocity = Vector3.zero;
             PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money")+50);
-            PlayerPrefs.SetInt("levelclear", 2);
+            PlayerPrefs.SetInt("levelclear", 3);
             levelComplete.SetActive(true);
             map[0].SetActive(false);
             map[1].SetActive(false);

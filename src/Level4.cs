@@ -72,7 +72,7 @@ public class Level4 : MonoBehaviour
             checkpoints[5].SetActive(false);
             rb.velocity = Vector3.zero;
             PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money")+70);
-            PlayerPrefs.SetInt("levelclear", 3);
+            PlayerPrefs.SetInt("levelclear", 4);
             levelComplete.SetActive(true);
             map[0].SetActive(false);
             map[1].SetActive(false);

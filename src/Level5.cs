@@ -71,7 +71,7 @@ public class Level5 : MonoBehaviour
             checkpoints[5].SetActive(false);
             rb.velocity = Vector3.zero;
             PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money")+90);
-            PlayerPrefs.SetInt("levelclear", 4);
+            PlayerPrefs.SetInt("levelclear", 5);
             levelComplete.SetActive(true);
             map[0].SetActive(false);
             map[1].SetActive(false);

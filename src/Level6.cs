@@ -72,7 +72,7 @@ public class Level6 : MonoBehaviour
             rb.velocity = Vector3.zero;
         
             PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money")+100);
-            PlayerPrefs.SetInt("levelclear", 5);
+            PlayerPrefs.SetInt("levelclear", 6);
             levelComplete.SetActive(true);
             map[0].SetActive(false);
             map[1].SetActive(false);

@@ -72,7 +72,7 @@ public class Level7 : MonoBehaviour
             checkpoints[5].SetActive(false);
             rb.velocity = Vector3.zero;
             PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money")+110);
-            PlayerPrefs.SetInt("levelclear", 6);
+            PlayerPrefs.SetInt("levelclear", 7);
             levelComplete.SetActive(true);
             map[0].SetActive(false);
             map[1].SetActive(false);

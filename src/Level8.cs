@@ -71,7 +71,7 @@ public class Level8 : MonoBehaviour
             checkpoints[5].SetActive(false);
             rb.velocity = Vector3.zero;
             PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money")+120);
-            PlayerPrefs.SetInt("levelclear", 7);
+            PlayerPrefs.SetInt("levelclear", 8);
             levelComplete.SetActive(true);
             map[0].SetActive(false);
             map[1].SetActive(false);

@@ -70,7 +70,7 @@ public class Level9 : MonoBehaviour
             checkpoints[5].SetActive(false);
             rb.velocity = Vector3.zero;
             PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money")+130);
-            PlayerPrefs.SetInt("levelclear", 8);
+            PlayerPrefs.SetInt("levelclear", 9);
             levelComplete.SetActive(true);
             map[0].SetActive(false);
             map[1].SetActive(false);

@@ -15,13 +15,13 @@ Engine.Run(3.2f);
 Say($"tuk-tuk garage: money {GameObject.Find("Money").GetComponent<UnityEngine.UI.Text>().text}");
 
 Click("Garage", "select");
-Engine.Run(3.2f);
 Say($"Select pressed: tuktuk {PlayerPrefs.GetInt("tuktuk")}");
+Engine.Run(3.2f);
 Say($"level select: open levels {OpenLevels()}");
 
 Click("Level select", "level1");
-Engine.Run(0.6f);
 Say($"Level 1 pressed: level {PlayerPrefs.GetInt("level")}");
+Engine.Run(0.6f);
 
 var level = GameObject.Find("Level1").GetComponent<Level1>();
 Engine.Frame(1f / 60f);
@@ -51,7 +51,6 @@ if (!level.levelComplete.activeSelf)
 Say($"level complete: money {PlayerPrefs.GetInt("money")}, levelclear {PlayerPrefs.GetInt("levelclear")}");
 
 Click("Controls", "nextLevel");
-Engine.Frame(1f / 60f);
 Engine.Run(0.5f);
 Say($"level select: open levels {OpenLevels()}");
 return 0;

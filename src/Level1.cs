@@ -48,7 +48,8 @@ public class Level1 : MonoBehaviour
     {
         // Inside FixedUpdate, Time.deltaTime returns the fixed step, so the countdown follows
         // scaled game time.
-        timeleft -= Time.deltaTime;
+        if (!levelComplete.activeSelf)
+            timeleft -= Time.deltaTime;
         timertext.text = timeleft.ToString("f0");
         if(timeleft<0)
         {
@@ -84,6 +85,9 @@ public class Level1 : MonoBehaviour
     /// </summary>
     public void OnTriggerObj()
     {
+        // Once time has run out and game over shows, checkpoints no longer count.
+        if (timeleft < 0)
+            return;
         count++;
         if (count == 1)
         {

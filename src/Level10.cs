@@ -45,6 +45,9 @@ public class Level10 : MonoBehaviour
     /// </summary>
     public void OnTriggerObj()
     {
+        // Once time has run out and game over shows, checkpoints no longer count.
+        if (timeleft < 0)
+            return;
         count++;
         if (count == 1)
         {
@@ -111,7 +114,8 @@ public class Level10 : MonoBehaviour
     void FixedUpdate()
     {
         // In FixedUpdate this is the fixed step, so the timer stops while timeScale is 0.
-        timeleft -= Time.deltaTime;
+        if (!levelComplete.activeSelf)
+            timeleft -= Time.deltaTime;
         timertext.text = timeleft.ToString("f0");
         if (timeleft < 0)
         {

@@ -46,6 +46,9 @@ public class Level2 : MonoBehaviour {
     /// </summary>
     public void OnTriggerObj()
     {
+        // Once time has run out and game over shows, checkpoints no longer count.
+        if (timeleft < 0)
+            return;
         count++;
         if (count == 1)
         {
@@ -95,7 +98,8 @@ public class Level2 : MonoBehaviour {
     {
         // Inside FixedUpdate this is the fixed step, so pausing with timeScale 0 stops the
         // countdown.
-        timeleft -= Time.deltaTime;
+        if (!levelComplete.activeSelf)
+            timeleft -= Time.deltaTime;
         timertext.text = timeleft.ToString("f0");
         if (timeleft < 0)
         {

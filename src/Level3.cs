@@ -48,6 +48,9 @@ public class Level3 : MonoBehaviour
     /// </summary>
     public void OnTriggerObj()
     {
+        // Once time has run out and game over shows, checkpoints no longer count.
+        if(timeleft < 0)
+            return;
         count = count+1;
         if(count == 1){
             checkpoints[0].SetActive(false);
@@ -97,10 +100,11 @@ public class Level3 : MonoBehaviour
     void FixedUpdate(){
         // Runs per physics step, so Time.deltaTime here is the fixed step; "f0" rounds, so 0.4
         // shows as 0.
-        timeleft -= Time.deltaTime;
+        if(!levelComplete.activeSelf)
+            timeleft -= Time.deltaTime;
         timertext.text = timeleft.ToString("f0");
-        // Nothing stops the timer, so once below zero the game over panel and map hiding repeat
-        // every step, even after the level is complete.
+        // Completion stops the timer; once below zero the game over panel and map hiding repeat
+        // every step.
         if(timeleft < 0)
         {
             gameOverPanel.SetActive(true);

@@ -45,6 +45,9 @@ public class Level4 : MonoBehaviour
     /// </summary>
     public void OnTriggerObj()
     {
+        // Once time has run out and game over shows, checkpoints no longer count.
+        if(timeleft < 0)
+            return;
         count = count+1;
         if(count == 1){
             checkpoints[0].SetActive(false);
@@ -94,9 +97,10 @@ public class Level4 : MonoBehaviour
     }
 
     void FixedUpdate(){
-        // Counts down per fixed step; below zero the game over panel is shown on every step, even
-        // after completion.
-        timeleft -= Time.deltaTime;
+        // Counts down per fixed step until completion; below zero the game over panel is shown on
+        // every step.
+        if(!levelComplete.activeSelf)
+            timeleft -= Time.deltaTime;
         timertext.text = timeleft.ToString("f0");
         if(timeleft < 0)
         {

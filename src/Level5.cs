@@ -45,6 +45,9 @@ public class Level5 : MonoBehaviour
     /// </summary>
     public void OnTriggerObj()
     {
+        // Once time has run out and game over shows, checkpoints no longer count.
+        if(timeleft < 0)
+            return;
         count = count+1;
         if(count == 1){
             checkpoints[0].SetActive(false);
@@ -94,9 +97,10 @@ public class Level5 : MonoBehaviour
     }
 
     void FixedUpdate(){
-        // The countdown is not halted by completion, so the game over branch can still fire after
-        // a finish.
-        timeleft -= Time.deltaTime;
+        // The countdown is halted by completion, so the game over branch cannot fire after a
+        // finish.
+        if(!levelComplete.activeSelf)
+            timeleft -= Time.deltaTime;
         timertext.text = timeleft.ToString("f0");
         if(timeleft < 0)
         {

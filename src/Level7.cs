@@ -46,6 +46,9 @@ public class Level7 : MonoBehaviour
     /// </summary>
     public void OnTriggerObj()
     {
+        // Once time has run out and game over shows, checkpoints no longer count.
+        if(timeleft < 0)
+            return;
         count = count+1;
         if(count == 1){
             checkpoints[0].SetActive(false);
@@ -95,8 +98,9 @@ public class Level7 : MonoBehaviour
     }
 
     void FixedUpdate(){
-        // The countdown continues after completion, so game over can still appear later.
-        timeleft -= Time.deltaTime;
+        // The countdown stops at completion, so game over cannot appear after it.
+        if(!levelComplete.activeSelf)
+            timeleft -= Time.deltaTime;
         timertext.text = timeleft.ToString("f0");
         if(timeleft < 0)
         {

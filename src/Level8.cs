@@ -45,6 +45,9 @@ public class Level8 : MonoBehaviour
     /// </summary>
     public void OnTriggerObj()
     {
+        // Once time has run out and game over shows, checkpoints no longer count.
+        if(timeleft < 0)
+            return;
         count = count+1;
         if(count == 1){
             checkpoints[0].SetActive(false);
@@ -95,7 +98,8 @@ public class Level8 : MonoBehaviour
 
     void FixedUpdate(){
         // Counts down per fixed step; below zero the end state is applied again on every step.
-        timeleft -= Time.deltaTime;
+        if(!levelComplete.activeSelf)
+            timeleft -= Time.deltaTime;
         timertext.text = timeleft.ToString("f0");
         if(timeleft < 0)
         {

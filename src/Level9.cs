@@ -44,6 +44,9 @@ public class Level9 : MonoBehaviour
     /// </summary>
     public void OnTriggerObj()
     {
+        // Once time has run out and game over shows, checkpoints no longer count.
+        if(timeleft < 0)
+            return;
         count = count+1;
         if(count == 1){
             checkpoints[0].SetActive(false);
@@ -93,8 +96,9 @@ public class Level9 : MonoBehaviour
     }
 
     void FixedUpdate(){
-        // The countdown keeps running after the finish, so the game over branch can still fire.
-        timeleft -= Time.deltaTime;
+        // The countdown stops at the finish, so the game over branch cannot fire after it.
+        if(!levelComplete.activeSelf)
+            timeleft -= Time.deltaTime;
         timertext.text = timeleft.ToString("f0");
         if(timeleft < 0)
         {

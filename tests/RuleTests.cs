@@ -120,13 +120,17 @@ public class RuleTests : Play
     [InlineData(8, 120, 8)]
     [InlineData(9, 130, 9)]
     [InlineData(10, 150, 9)]
-    public void Each_level_pays_its_reward_and_its_progress_opens_the_next_in_level_select(int level, int reward, int levelclear)
+    public void Each_level_pays_its_reward_stops_its_timer_and_its_progress_opens_the_next_in_level_select(int level, int reward, int levelclear)
     {
         StartLevel(level);
         DriveUntil(() => Find("Level complete"));
         Assert.Null(Find("Game over"));
         Assert.Equal(reward, PlayerPrefs.GetInt("money"));
         Assert.Equal(levelclear, PlayerPrefs.GetInt("levelclear"));
+        string timer = Script<Text>("Timer").text;
+        Engine.Run(100f);
+        Assert.Null(Find("Game over"));
+        Assert.Equal(timer, Script<Text>("Timer").text);
 
         Click("Controls", "nextLevel");
         Engine.Run(0.1f);

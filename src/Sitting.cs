@@ -32,7 +32,7 @@ public class Sitting : MonoBehaviour
             {
                 sit.transform.SetParent(GameObject.Find("TUKTUK").transform);
                 sit.transform.localPosition = new Vector3(0.25f, -0.15f, -0.65f);
-                sit.transform.localRotation = new Quaternion(0, 0, 0, 0);
+                sit.transform.localRotation = Quaternion.identity;
                 // Clearing isKinematic lets physics move the vehicle, and this happens only once
                 // the passenger has boarded.
                 GameObject.Find("TUKTUK").GetComponent<Rigidbody>().isKinematic = false;
@@ -41,14 +41,14 @@ public class Sitting : MonoBehaviour
             {
                 sit.transform.SetParent(GameObject.Find("TUKTUK1").transform);
                 sit.transform.localPosition = new Vector3(0.25f, -0.15f, -0.65f);
-                sit.transform.localRotation = new Quaternion(0, 0, 0, 0);
+                sit.transform.localRotation = Quaternion.identity;
                 GameObject.Find("TUKTUK1").GetComponent<Rigidbody>().isKinematic = false;
             }
             else if (PlayerPrefs.GetInt("tuktuk") == 3)
             {
                 sit.transform.SetParent(GameObject.Find("TUKTUK2").transform);
                 sit.transform.localPosition = new Vector3(0.25f, -0.15f, -0.65f);
-                sit.transform.localRotation = new Quaternion(0, 0, 0, 0);
+                sit.transform.localRotation = Quaternion.identity;
                 GameObject.Find("TUKTUK2").GetComponent<Rigidbody>().isKinematic = false;
             }
         }
